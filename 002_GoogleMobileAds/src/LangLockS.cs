@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LangLockS : MonoBehaviour {
+
+	public GameObject Glosed;
+	Image txt;
+	public Color col;
+	Image img1;
+	bool ent=false;
+
+	void Start () {
+		// With the second season locked, this lock mirrors the Glosed image's colour and
+		// clickability. Otherwise it removes itself.
+		if (PlayerPrefs.GetInt ("Open2Season") == 0) {	
+			txt = GetComponent<Image> ();
+			img1 = Glosed.GetComponent<Image> ();
+								txt.color = img1.color;
+			txt.raycastTarget=img1.raycastTarget;
+		}
+		else {
+			Destroy(gameObject);
+		}
+	}
+	void Update () {
+		txt.raycastTarget = img1.raycastTarget;
+		if (img1.raycastTarget) {
+			txt.color = col;
+		}
+		else
+			txt.color = img1.color;
+		if (ent) {
+			ent=false;
+			// Unlocking costs 15 Mel. With fewer than 15, the tap does nothing and the lock stays.
+			if(PlayerPrefs.GetInt("Mel")>=15){
+				PlayerPrefs.SetInt("Mel",PlayerPrefs.GetInt("Mel")-15);
+				PlayerPrefs.SetInt("Open2Season",1);
+				Destroy(gameObject);
+				}
+		}
+		
+	}
+	public void Enter() {
+		ent = true;
+	}
+}

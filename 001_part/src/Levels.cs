@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Levels: MonoBehaviour {
+	public bool Level1,Level2,Level3,Level4,Level5,Level6,Level7,Level8,ago;
 	/// <summary>
 	/// Each set flag maps to a build index: Level1 through Level8 load scenes 2 to 9, ago returns
 	/// to scene 0. Checks are not exclusive, so several set flags queue several loads.

@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Menu: MonoBehaviour {
+	public bool NewGame,Contine,Level;
 	/// <summary>
 	/// NewGame loads scene 2 and stores 2 under "Load". Contine loads level_id + 1 only when
 	/// level_id exceeds 1, yet always stores that value.

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Replaces the text of a dialog TextMesh with a localized version. The kind of dialog is
 /// recognised only by the length of the text set in the editor.
 /// </summary>
-public class Text : MonoBehaviour
+public class TextLang : MonoBehaviour
 {
     private int N;
     private int ind;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Player2 : MonoBehaviour {
+public class CharacterController1 : MonoBehaviour {
 
     private Rigidbody2D rb2d;           //Ссылка на компонент Rigidbody2D
     private Animator anim;
@@ -24,6 +24,8 @@ public class Player2 : MonoBehaviour {
     public int RedTable;
     public int BlueTable;
     public int key;
+    public int Lastik;
+    public int Season;
 
     public bool dead;
     public bool WklWert;

@@ -62,6 +62,11 @@ public class CharacterController1 : MonoBehaviour {
         {
             directionInput = InputAxis0;
         }
+        // A revive puts the player back on the checkpoint that was taken.
+        if (PlayerPrefs.GetInt("LoadChecPoint" + Application.loadedLevel) == 1)
+        {
+            transform.position = new Vector3(PlayerPrefs.GetFloat("ChecPointX"), PlayerPrefs.GetFloat("ChecPointY"), PlayerPrefs.GetFloat("ChecPointZ"));
+        }
     }
 
 
@@ -202,7 +207,6 @@ public class CharacterController1 : MonoBehaviour {
     void OnCollisionEnter2D(Collision2D col)
     {
         if (col.gameObject.name == "EndGame"){
-            Destroy(gameObject, 0.5f);
             dead = true;
         }
     }

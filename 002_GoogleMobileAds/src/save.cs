@@ -19,10 +19,13 @@ public class Save : MonoBehaviour {
     void Start () {
 
         ind = 0;
+        NumberChecPoint = ChecPoint.Length;
+        NumberObject = Object.Length;
+        NumberButton = Button.Length;
 	}
 
     void Update(){
-        if (PlayerPrefs.GetInt("Chec") == 1)
+        if (PlayerPrefs.GetInt("Chec" + Application.loadedLevel) == 1)
         {
             IndF();
         }
@@ -33,7 +36,7 @@ public class Save : MonoBehaviour {
         PlayerPrefs.SetInt("Chec", 0);
         if (NumberChecPoint != 0)
         {
-            for (int i = ind; i <= NumberChecPoint; i++)
+            for (int i = ind; i < NumberChecPoint; i++)
             {
                 if (ChecPoint[i] == null) { continue; }
 
@@ -65,7 +68,7 @@ public class Save : MonoBehaviour {
         
             if (NumberObject != 0)
             {
-                for (int i = 0; i <= NumberObject; i++)
+                for (int i = 0; i < NumberObject; i++)
                 {
                     if (Object[i] == null) { continue; }
 
@@ -78,7 +81,7 @@ public class Save : MonoBehaviour {
 
         if (NumberButton != 0)
         {
-            for (int i = 0; i <= NumberButton; i++)
+            for (int i = 0; i < NumberButton; i++)
             {
                 if (Button[i] == null) { continue; }
 

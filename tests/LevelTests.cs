@@ -440,6 +440,7 @@ public class LevelTests
         var token = Make("mel").With<Animator>().With<Image>().AddComponent<ChecTime>();
         var plus = Make("Plys").With<Text>().AddComponent<Plys1>();
         Frame();
+        Assert.Equal(0f, plus.GetComponent<Text>().color.a);
         PlayerPrefs.SetFloat("DeltaTimeGame", -12);
         Run(0.48f);
         Assert.Equal("Time: 12.5\n    3", timer.GetComponent<Text>().text);

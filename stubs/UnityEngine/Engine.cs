@@ -74,8 +74,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) ? (float)v : 0;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? (int)v : 0;
     }
 
     public class AudioClip : Object { }

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-        public override string ToString() => $"({x}, {y})";
     }
 
     public struct Vector3
@@ -33,7 +32,6 @@ namespace UnityEngine
         // Equal when closer than 1e-5, as Unity compares vectors.
         public static bool operator ==(Vector3 a, Vector3 b) => Dot(a - b, a - b) < 1e-10f;
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-        public override string ToString() => $"({x}, {y}, {z})";
 
         // A critically damped spring toward target over about smoothTime seconds that never
         // overshoots, stepped by this frame's deltaTime (Game Programming Gems 4, 1.10).

@@ -48,6 +48,7 @@ public class SceneryTests
         var floor = Make("Floor", 0, -3).With<Rigidbody2D>().Box().AddComponent<floor>();
         floor.GetComponent<Rigidbody2D>().isKinematic = true;
         var spawner = Make("Spawner").AddComponent<Spawn>();
+        spawner.T = 100;
         Frame();
         Assert.Equal(2, wheel.transform.eulerAngles.z);
         Assert.Equal("KaplyS", spawner.name);

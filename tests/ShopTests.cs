@@ -37,7 +37,7 @@ public class ShopTests
         Random.InitState(seed);
         var wheel = Make("Baraban").AddComponent<Get_free>();
         wheel.Button = Make("GetFree").With<Get_free_But>();
-        wheel.Fon = Make("Fon").With<Get_free_Fon>();
+        wheel.Fon = Make("Fon");
         Frame();
         wheel.Button.GetComponent<Get_free_But>().Enter();
         return wheel;

@@ -248,7 +248,6 @@ public class LevelTests
     [Fact]
     public void YesRevivesThePlayerAtTheCheckpointWithTheDoorShutAgain()
     {
-        Reset(3);
         var (player, yes) = DeadAfterCheckpoint(3);
         Assert.True(player.dead);
         PlayerPrefs.SetInt("Mel", 2);

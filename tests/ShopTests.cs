@@ -90,6 +90,7 @@ public class ShopTests
         fon.Baraban = Make("Baraban").With<Image>();
         fon.Str = Make("Str").With<Image>();
         fon.dt = true;
+        Run(2);
         button.Enter();
         Frame();
         Assert.Equal(Color.white, fon.Baraban.GetComponent<Image>().color);
@@ -111,6 +112,10 @@ public class ShopTests
     {
         Reset(1);
         var shop = Make("Shop").AddComponent<ScoreP>();
+        shop.gameObject.AddComponent<ScoreG>();
+        Application.LoadLevel(1);
+        Frame();
+        shop = Make("Shop").AddComponent<ScoreP>();
         shop.gameObject.AddComponent<ScoreG>();
         Frame();
         shop.BuyProductID("buy_30_chalk");

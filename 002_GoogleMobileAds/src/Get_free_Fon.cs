@@ -36,8 +36,8 @@ public class Get_free_Fon : MonoBehaviour
 		// Update is called once per frame
 	void Update () 
 	{
-	// A click is acted on only while dt is true, which happens after the 14 s timer ends.
-	if (GB.Ent1&&dt)
+	// A click shows them at once; dt turns true when the 14 s timer ends and hides them again.
+	if (GB.Ent1)
 	{	
 	 dt=false;
 	 GB.Ent1=false;		 

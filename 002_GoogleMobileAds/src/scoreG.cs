@@ -8,6 +8,10 @@ public class ScoreG : MonoBehaviour {
         ScoreP.OnPurchaseConsumable += ScoreP_OnPurchaseConsumable;
     }
 
+    void OnDestroy () {
+        ScoreP.OnPurchaseConsumable -= ScoreP_OnPurchaseConsumable;
+    }
+
     void ScoreP_OnPurchaseConsumable(PurchaseEventArgs args)
     {
         if (args.purchasedProduct.definition.id == "buy_30_chalk")

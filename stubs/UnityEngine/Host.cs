@@ -116,6 +116,9 @@ namespace UnityEngine
 
         internal static void DestroyNow(Object obj)
         {
+            // As in Unity, a script hears OnDestroy when it or its object goes, a scene unload included.
+            foreach (var c in obj is GameObject g ? g.components.ToArray() : new[] { obj as Component })
+                if (c is MonoBehaviour) Send(c, "OnDestroy");
             obj.destroyed = true;
             if (obj is GameObject go)
             {

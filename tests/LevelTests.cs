@@ -109,6 +109,8 @@ public class LevelTests
         player.BlueTable = 1;
         var flag = Flag(player, 10);
         var button = Make("Button", 20).Box(true).AddComponent<Button>();
+        var pressed = Make("Button", 30).Box(true);
+        Make("Cub", 30).With<Rigidbody2D>().Box();
         var hint = Make("Hint").AddComponent<SpriteRenderer>();
         Make("HelpChec").AddComponent<HelpChec>().help = hint.gameObject;
         var badge = Make("ChecPointB").AddComponent<Image>();
@@ -128,8 +130,9 @@ public class LevelTests
         Assert.False(flag.Chec);
         player.BlueTable = 2;
         player.Blue(true);
-        flag.NumberButton = 1;
+        flag.NumberButton = 2;
         flag.Button[0] = button.gameObject;
+        flag.Button[1] = pressed.With<Button>();
         MoveTo(player, 0);
         MoveTo(player, 10);
         Assert.False(flag.Chec);
@@ -229,17 +232,36 @@ public class LevelTests
         Assert.True(blob.isTrigger);
     }
 
-    // A player who took the checkpoint at x=10 and then died at x=30, with a "Yes" button.
-    static (CharacterController1, ChecPointLog1) DeadAfterCheckpoint(int level)
+    // A player who took the checkpoint at x=10 with a key, then opened the door at x=20 with it,
+    // raised the lift (Mod 0) by its button and died at x=30, with a "Yes" button.
+    static (CharacterController1, ChecPointLog1) DeadAfterCheckpoint(int level, bool withSave = true)
     {
         Reset(level);
         var player = Player();
-        Flag(player, 10);
+        player.key = 1;
+        var flag = Flag(player, 10);
+        flag.Key = 1;
+        if (withSave)
+        {
+            var save = Make("Save").AddComponent<Save>();
+            save.Player = player.gameObject;
+            save.ChecPoint = new[] { flag.gameObject };
+        }
+        Make("Door", 20).With<Animator>().With<AudioSource>().Box().AddComponent<Door1>();
+        var lift = Make("Lift", 50).AddComponent<EnterBut29_1>();
+        lift.Button = Make("Button", 40).Box(true).With<Button>();
+        lift.Mod = 0;
+        lift.A = Make("A", 50);
+        lift.B = Make("B", 50, 10);
         var yes = Make("Yes").With<Animator>().AddComponent<ChecPointLog1>();
         yes.Player = player.gameObject;
         Run(0.5f);
         MoveTo(player, 10);
         Run(1);
+        MoveTo(player, 19.2f);
+        var crate = Make("Cub", 40, 0.5f).With<Rigidbody2D>().Box();
+        Run(1);
+        crate.transform.position = new Vector3(40, 30);
         Make("EndGame", 30).Box();
         MoveTo(player, 30);
         return (player, yes);
@@ -251,11 +273,11 @@ public class LevelTests
         var (player, yes) = DeadAfterCheckpoint(3);
         Assert.True(player.dead);
         PlayerPrefs.SetInt("Mel", 2);
-        var door = Make("Door", 20).With<Animator>().With<AudioSource>().Box().AddComponent<Door1>();
-        Frame();
-        player.key = 1;
-        MoveTo(player, 19.2f);
+        var door = GameObject.Find("Door");
+        var lift = GameObject.Find("Lift").transform;
         Assert.True(door.GetComponent<Animator>().GetBool("Bool1"));
+        Assert.Equal(0, player.key);
+        Assert.Equal(10, lift.position.y, 2);
         yes.Click();
         Run(0.1f);
         Assert.False(player.dead);
@@ -267,18 +289,23 @@ public class LevelTests
         Assert.Equal(1, PlayerPrefs.GetInt("LoadChecPoint3"));
         Run(0.5f);
         Assert.Equal(0, PlayerPrefs.GetInt("LoadChecPoint3"));
+        Assert.Equal(0, lift.position.y, 2);
+        Assert.Equal(1, player.key);
+        MoveTo(player, 19.2f);
+        Assert.True(door.GetComponent<Animator>().GetBool("Bool1"));
     }
 
     [Fact]
-    public void ReviveWithoutATokenFailsAndSeasonTwoSpendsPen()
+    public void ReviveWithoutATokenFailsAndSeasonTwoSpendsPenAndKeepsCountsWithoutSave()
     {
         var (player, yes) = DeadAfterCheckpoint(3);
         yes.Click();
         Run(0.1f);
         Assert.True(player.dead);
         Assert.Equal(1, PlayerPrefs.GetInt("Failed"));
-        Assert.Equal(Time.time, PlayerPrefs.GetFloat("TimeFail"), 1);
-        (player, yes) = DeadAfterCheckpoint(26);
+        Assert.InRange(PlayerPrefs.GetFloat("TimeFail"), Time.time - 0.1f, Time.time);
+        (player, yes) = DeadAfterCheckpoint(26, withSave: false);
+        player.RedTable = 1;
         PlayerPrefs.SetInt("Mel", 5);
         PlayerPrefs.SetInt("Pen", 1);
         yes.Click();
@@ -286,6 +313,7 @@ public class LevelTests
         Assert.False(player.dead);
         Assert.Equal(0, PlayerPrefs.GetInt("Pen"));
         Assert.Equal(5, PlayerPrefs.GetInt("Mel"));
+        Assert.Equal(1, player.RedTable);
     }
 
     [Fact]

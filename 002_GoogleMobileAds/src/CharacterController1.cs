@@ -62,10 +62,17 @@ public class CharacterController1 : MonoBehaviour {
         {
             directionInput = InputAxis0;
         }
-        // A revive puts the player back on the checkpoint that was taken.
+        // A revive puts the player back on the checkpoint that was taken, with the counts Save stored there.
         if (PlayerPrefs.GetInt("LoadChecPoint" + Application.loadedLevel) == 1)
         {
             transform.position = new Vector3(PlayerPrefs.GetFloat("ChecPointX"), PlayerPrefs.GetFloat("ChecPointY"), PlayerPrefs.GetFloat("ChecPointZ"));
+            if (PlayerPrefs.HasKey("PlayerNumberKey" + Application.loadedLevel))
+            {
+                BlueTable = PlayerPrefs.GetInt("PlayerNumberBlueTable" + Application.loadedLevel);
+                RedTable = PlayerPrefs.GetInt("PlayerNumberRedTable" + Application.loadedLevel);
+                key = PlayerPrefs.GetInt("PlayerNumberKey" + Application.loadedLevel);
+                Lastik = PlayerPrefs.GetInt("PlayerNumberLastik" + Application.loadedLevel);
+            }
         }
     }
 

@@ -51,7 +51,7 @@ public class Checpoint : MonoBehaviour {
 			{NButton=true;}
 		else{
 			
-			// NButton ends up reflecting only the last non-null button checked, not all of them.
+			// The first button that is off leaves NButton false.
 			for(int a=0;a<NumberButton;a++)
 			{
 				// Null slots are skipped; if all are null NButton keeps its previous value.
@@ -64,6 +64,7 @@ public class Checpoint : MonoBehaviour {
 				else
 				{
 					NButton=false;
+					break;
 				}
 			}
 			}	
@@ -80,6 +81,7 @@ public class Checpoint : MonoBehaviour {
 				else
 				{
 					NPoint=false;
+					break;
 				}
 			}
 			}	

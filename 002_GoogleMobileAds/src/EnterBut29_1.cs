@@ -31,12 +31,12 @@ public class EnterBut29_1 : MonoBehaviour
 		TrB=B.GetComponent<Transform>();
 		But=this.Button.gameObject.GetComponent<Button>();
 		IndLev=Application.loadedLevel;		
+		Pos=transform.position;
      }
 
 	// Update is called once per frame
 	void Update () 
 	{		 
-		Pos=transform.position;
   		if (But.On)
 	    {		  
 		delta1=TrB.position;

@@ -129,6 +129,8 @@ public class PlayerTests
         Make("BlueTable").Box(true);
         Make("key").Box(true);
         var count = Make("ColR").With<Text>().AddComponent<ColTable>();
+        var blueCount = Make("ColB").With<Text>().AddComponent<ColTable>();
+        blueCount.Player = player.gameObject;
         var redOn = Make("RedOn").With<Animator>().AddComponent<RedOn>();
         redOn.Player = player.gameObject;
         Run(0.1f);
@@ -136,6 +138,7 @@ public class PlayerTests
         Assert.Equal(1, player.BlueTable);
         Assert.True(red == null);
         Assert.Equal("1", count.GetComponent<Text>().text);
+        Assert.Equal("1", blueCount.GetComponent<Text>().text);
         Assert.True(redOn.GetComponent<Animator>().GetBool("On"));
         Assert.True(player.GetComponent<AudioSource>().isPlaying);
         var door = Make("Door", 2).With<Animator>().With<AudioSource>().Box().AddComponent<Door1>();
@@ -210,10 +213,13 @@ public class PlayerTests
         Assert.False(kept == null);
         Assert.Equal(1, PlayerPrefs.GetInt("Key"));
         Assert.Equal(3, wert.GetComponent<Rigidbody2D>().velocity.x);
+        wert.Move(1);
         wert.wert(true);
         Assert.Equal(0, PlayerPrefs.GetInt("Wert"));
         Assert.False(player.WklWert);
         Assert.Equal(0, player.InputAxis0);
+        Run(0.1f);
+        Assert.Equal(3, wert.GetComponent<Rigidbody2D>().velocity.x);
     }
 
     [Fact]

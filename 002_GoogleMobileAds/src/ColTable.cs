@@ -10,6 +10,7 @@ public class ColTable : MonoBehaviour {
 	CharacterController1 Ch;
 	void Start () {
 		Txt = GetComponent<Text> ();
+		if (Player != null) Ch = Player.GetComponent<CharacterController1>();
 	}
 	
 	void Update () {
@@ -20,7 +21,7 @@ public class ColTable : MonoBehaviour {
 				Txt.text = "" + Ch.BlueTable;
 			}
 		} else {
-			// Looks the player up lazily; counts appear from the next frame.
+			// Without a player set in the inspector, looks it up lazily; counts appear from the next frame.
 			Player = GameObject.Find("player");
 			Ch=Player.GetComponent<CharacterController1>();
 		}

@@ -121,8 +121,8 @@ public class Wert : MonoBehaviour
     void FixedUpdate()
     {
 
-        // InputAxis0 keeps the last input until Move is called again, so the helper keeps going in
-        // that direction.
+        // InputAxis0 keeps the last input until Move is called again or the helper is switched off, so
+        // the helper keeps going in that direction.
         rb2d.velocity = new Vector2(playerSpeed * InputAxis0 + Speed1, rb2d.velocity.y);
 
     }
@@ -183,8 +183,8 @@ public class Wert : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggle: activation also needs the player's WklWert flag; deactivation clears that flag and
-    /// the player's input.
+    /// Toggle: activation also needs the player's WklWert flag; deactivation clears that flag, the
+    /// player's input and the helper's own.
     /// </summary>
     public void wert(bool b)
     {
@@ -197,6 +197,7 @@ public class Wert : MonoBehaviour
             Player.GetComponent<CharacterController1>().WklWert = false;
             PlayerPrefs.SetInt("Wert", 0);
             Player.GetComponent<CharacterController1>().InputAxis0 = 0;
+            InputAxis0 = 0;
             return;
         }
     }

@@ -40,11 +40,8 @@ public class EndGame : MonoBehaviour {
 		}
 		if (col.gameObject.name == "player") {
 			m_AudioSource.clip = m_DeadSound;
-			
+			m_AudioSource.Play();
 		}
-		// Plays on every collision; the death clip is set only once the player has touched it, and
-		// before that the clip is whatever the AudioSource had.
-		m_AudioSource.Play();
 	}
 	
 	void OnTriggerEnter2D(Collider2D col)

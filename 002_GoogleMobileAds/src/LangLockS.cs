@@ -23,6 +23,8 @@ public class LangLockS : MonoBehaviour {
 		}
 	}
 	void Update () {
+		// Destroy waits for the frame's end, so an unlocked lock still gets one Update with no images.
+		if (txt == null) return;
 		txt.raycastTarget = img1.raycastTarget;
 		if (img1.raycastTarget) {
 			txt.color = col;

@@ -38,9 +38,7 @@ public class Save : MonoBehaviour {
         {
             for (int i = ind; i < NumberChecPoint; i++)
             {
-                if (ChecPoint[i] == null) { continue; }
-
-                if (ChecPoint[i].gameObject.GetComponent<Checpoint>().Chec){
+                if (ChecPoint[i] != null && ChecPoint[i].gameObject.GetComponent<Checpoint>().Chec){
                     ind = i;
                 }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plugin's types that its contracts in
-// 002_GoogleMobileAds/src/GoogleMobileAds name. Nothing in the game calls them, so they carry no
+// game/GoogleMobileAds name. Nothing in the game calls them, so they carry no
 // members. Not the plugin's code.
 using System;
 

@@ -8,32 +8,31 @@ public partial class Levels: MonoBehaviour {
 	/// to scene 0. Checks are not exclusive, so several set flags queue several loads.
 	/// </summary>
 	public virtual void  OnMouseUp (){
-		var i = true;
-		if (Level1 == i){
+		if (Level1){
 			Application.LoadLevel(2);
 		}
-		if (Level2 == i){
+		if (Level2){
 			Application.LoadLevel(3);
 		}
-		if (Level3 == i){
+		if (Level3){
 			Application.LoadLevel(4);
 		}
-		if (Level4 == i){
+		if (Level4){
 			Application.LoadLevel(5);
 		}
-		if (Level5 == i){
+		if (Level5){
 			Application.LoadLevel(6);
 		}
-		if (Level6 == i){
+		if (Level6){
 			Application.LoadLevel(7);
 		}
-		if (Level7 == i){
+		if (Level7){
 			Application.LoadLevel(8);
 		}
-		if (Level8 == i){
+		if (Level8){
 			Application.LoadLevel(9);
 		}
-		if (ago == i){
+		if (ago){
 			Application.LoadLevel(0);
 		}
 	}

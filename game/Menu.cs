@@ -8,16 +8,15 @@ public partial class Menu: MonoBehaviour {
 	/// level_id exceeds 1, yet always stores that value.
 	/// </summary>
 	public virtual void  OnMouseUp (){
-		var i = true;
-		if (NewGame == i){
+		if (NewGame){
 			Application.LoadLevel(2);
 			PlayerPrefs.SetInt("Load",2);
 		}
-		if (Contine == i){
+		if (Contine){
 			if (PlayerPrefs.GetInt("level_id") > 1)Application.LoadLevel(PlayerPrefs.GetInt("level_id") + 1);
 			PlayerPrefs.SetInt("Load",PlayerPrefs.GetInt("level_id") + 1);
 		}
-		if (Level == i){
+		if (Level){
 			Application.LoadLevel("seasons");
 		}
 	}

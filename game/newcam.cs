@@ -46,7 +46,6 @@ public class newcam : MonoBehaviour
 		if(target)
 		{
 
-		var point = Cam.WorldToViewportPoint(new Vector3 (target.position.x, target.position.y+0.75f, target.position.z));
 		// Offset from the view centre to a point 0.75 above the target, at depth Rast; applying it
 		// centres that point.
 		var delta = (new Vector3 (target.position.x, target.position.y+0.75f, Rast)) - GetComponent<Camera>().ViewportToWorldPoint(new Vector3(0.5f,0.5f,0)); 

@@ -126,12 +126,5 @@ namespace UnityEngine
             return new Vector3(p.x + (position.x - 0.5f) * 2 * orthographicSize * aspect,
                 p.y + (position.y - 0.5f) * 2 * orthographicSize, p.z + position.z);
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            var p = transform.position;
-            return new Vector3((position.x - p.x) / (2 * orthographicSize * aspect) + 0.5f,
-                (position.y - p.y) / (2 * orthographicSize) + 0.5f, position.z - p.z);
-        }
     }
 }

@@ -70,7 +70,7 @@ public class ChecPointLog1 : MonoBehaviour{
 				{
 					if(Ch)
 					{
-						StartCoroutine(TestCoroutine());
+						StartCoroutine(PulseLoadChecPoint());
 						Player.GetComponent<CharacterController1>().dead=false;
 						// Offset equals time elapsed since the checkpoint was taken, e.g. 40 s now
 						// minus 25 s at checkpoint gives 15.
@@ -96,7 +96,7 @@ public class ChecPointLog1 : MonoBehaviour{
 				{
 					if(Ch)
 					{
-						StartCoroutine(TestCoroutine());
+						StartCoroutine(PulseLoadChecPoint());
 						Player.GetComponent<CharacterController1>().dead=false;
 						PlayerPrefs.SetFloat("DeltaTimeGame",Time.timeSinceLevelLoad-PlayerPrefs.GetFloat("ChecTime"));
 						PlayerPrefs.SetInt ("ChecPointLog",1);
@@ -149,7 +149,7 @@ public class ChecPointLog1 : MonoBehaviour{
 		}
 	}
 
-	IEnumerator TestCoroutine()
+	IEnumerator PulseLoadChecPoint()
 	{
 		// Holds the restore flag for 0.5 s so objects polling it in Update (such as Door1) see it,
 		// then clears it so a later checkpoint touch is not blocked.

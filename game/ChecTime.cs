@@ -81,7 +81,7 @@ public class ChecTime : MonoBehaviour {
 		// On is cleared only inside Win, so this starts a new coroutine every frame for 2.5 s
 		// until the first one finishes.
 		if (On && PlayerPrefs.GetFloat ("TimeWiner")>0) {
-			StartCoroutine(TestCoroutine());
+			StartCoroutine(WinLater());
 		}
 		if (EnterRetru&&Time.time>time1+deltaTime) {
 			
@@ -189,7 +189,7 @@ public class ChecTime : MonoBehaviour {
 		On = false;
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator WinLater()
 	{
 		yield return new WaitForSeconds(2.5f);
 		Win ();

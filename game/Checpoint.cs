@@ -98,7 +98,7 @@ public class Checpoint : MonoBehaviour {
 						{
 							anim.SetBool("On",true);
 							Chec=true;
-							StartCoroutine(TestCoroutine());
+							StartCoroutine(PulseChec());
 							// Stored so a revive can subtract the pre-checkpoint time.
 							PlayerPrefs.SetFloat("ChecTime",Time.timeSinceLevelLoad);
 							PlayerPrefs.SetFloat("ChecPointX",transform.position.x);
@@ -115,7 +115,7 @@ public class Checpoint : MonoBehaviour {
 		
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator PulseChec()
 	{
 		// Pulses the save flag for 0.5 s so objects like Door1 snapshot their state.
 		PlayerPrefs.SetInt("Chec"+Application.loadedLevel,1);

@@ -9,11 +9,11 @@ public class Esc : MonoBehaviour
 	public void Ent () 
 	{
 	
-	StartCoroutine(TestCoroutine());  
+	StartCoroutine(LoadMenu());  
 		
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator LoadMenu()
   	 {
 	 yield return new WaitForSeconds(0.5f);
   	 // The Load value is set before loading so the next scene can read it.

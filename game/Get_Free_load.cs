@@ -8,11 +8,11 @@ public class Get_Free_load : MonoBehaviour
 {			
 	public void Ent () 
 	{		
-	StartCoroutine(TestCoroutine());  
+	StartCoroutine(LoadGetFree());  
 		
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator LoadGetFree()
   	 {
 	 yield return new WaitForSeconds(0.5f);
   	 Application.LoadLevel ("GetFree");

@@ -70,7 +70,7 @@ public class Get_free : MonoBehaviour
      {
      nagr1=false;		 
      Rotation(); 
-	 StartCoroutine(TestCoroutine2());
+	 StartCoroutine(AwardPrize());
      }
 
 	}
@@ -93,12 +93,12 @@ public class Get_free : MonoBehaviour
     if (Advertisement.IsReady ()) 
     {
     schow=true;
-    StartCoroutine(TestCoroutine3());
+    StartCoroutine(AllowSpin());
     Advertisement.Show (); 
     } 
 	}
 	
-	IEnumerator TestCoroutine2()
+	IEnumerator AwardPrize()
   	 {
 	 // The 13 s wait lets the wheel settle before the reward is saved and the scene reloads.
 	 yield return new WaitForSeconds(13f);		
@@ -189,7 +189,7 @@ public class Get_free : MonoBehaviour
 	 rot=true;	
 	}
 	
-	IEnumerator TestCoroutine3()
+	IEnumerator AllowSpin()
   	 {
 	   yield return new WaitForSeconds(0.5f);		
 	   schow1=true;

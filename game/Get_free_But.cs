@@ -20,11 +20,11 @@ public class Get_free_But : MonoBehaviour
 	// Two separate flags let each reader clear its own flag without affecting the other.
 	Ent1=true;
     dt=false;    
-	StartCoroutine(TestCoroutine());
+	StartCoroutine(Cooldown());
 	}
 	}
 	
-    IEnumerator TestCoroutine()
+    IEnumerator Cooldown()
   	 {
 	 yield return new WaitForSeconds(10f);		
 	 dt=true;

@@ -41,7 +41,7 @@ public class Get_free_Fon : MonoBehaviour
 	{	
 	 dt=false;
 	 GB.Ent1=false;		 
-	 StartCoroutine(TestCoroutine());
+	 StartCoroutine(HideLater());
 		Baraban.gameObject.GetComponent<UnityEngine.UI.Image>().color = new Color(1f,1f,1f,1f);	
 		Str.gameObject.GetComponent<UnityEngine.UI.Image>().color = new Color(1f,1f,1f,1f);	
 		GetComponent<UnityEngine.UI.Image>().color = new Color(1f,1f,1f,1f);
@@ -61,7 +61,7 @@ public class Get_free_Fon : MonoBehaviour
 	}		
 	}
 
-    IEnumerator TestCoroutine()
+    IEnumerator HideLater()
   	 {
 	 yield return new WaitForSeconds(14f);		
 	 dt=true;

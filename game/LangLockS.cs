@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class LangLockS : MonoBehaviour {
 
 	public GameObject Glosed;
-	Image txt;
+	Image img;
 	public Color col;
 	Image img1;
 	bool ent=false;
@@ -13,10 +13,10 @@ public class LangLockS : MonoBehaviour {
 		// With the second season locked, this lock mirrors the Glosed image's colour and
 		// clickability. Otherwise it removes itself.
 		if (PlayerPrefs.GetInt ("Open2Season") == 0) {	
-			txt = GetComponent<Image> ();
+			img = GetComponent<Image> ();
 			img1 = Glosed.GetComponent<Image> ();
-								txt.color = img1.color;
-			txt.raycastTarget=img1.raycastTarget;
+								img.color = img1.color;
+			img.raycastTarget=img1.raycastTarget;
 		}
 		else {
 			Destroy(gameObject);
@@ -24,13 +24,13 @@ public class LangLockS : MonoBehaviour {
 	}
 	void Update () {
 		// Destroy waits for the frame's end, so an unlocked lock still gets one Update with no images.
-		if (txt == null) return;
-		txt.raycastTarget = img1.raycastTarget;
+		if (img == null) return;
+		img.raycastTarget = img1.raycastTarget;
 		if (img1.raycastTarget) {
-			txt.color = col;
+			img.color = col;
 		}
 		else
-			txt.color = img1.color;
+			img.color = img1.color;
 		if (ent) {
 			ent=false;
 			// Unlocking costs 15 Mel. With fewer than 15, the tap does nothing and the lock stays.

@@ -11,10 +11,10 @@ public class LoadChecPoint : MonoBehaviour {
 	public void EnterLoad(bool b){
 		if (b) {
 			PlayerPrefs.SetInt("ChecPointLog",0);
-			StartCoroutine (TestCoroutine ());
+			StartCoroutine (PulseEnt ());
 		}
 	}
-	IEnumerator TestCoroutine (){
+	IEnumerator PulseEnt (){
 		Ent=true;
 		yield return new WaitForSeconds (1);
 		Ent=false;

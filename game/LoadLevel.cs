@@ -47,11 +47,11 @@ public class LoadLevel : MonoBehaviour {
 			// The loading scene is chosen by the character's Season: Lading2 for season 2, Lading
 			// for any other.
 			if(gameObject.GetComponent<CharacterController1>().Season!=2){
-				StartCoroutine (TestCoroutine ());
+				StartCoroutine (Wait ());
 				Application.LoadLevel ("Lading");
 				}
 				else{
-					StartCoroutine (TestCoroutine ());
+					StartCoroutine (Wait ());
 					Application.LoadLevel ("Lading2");
 				}
 						
@@ -77,7 +77,7 @@ public class LoadLevel : MonoBehaviour {
 			End=true;
 		}
 	}
-	private IEnumerator TestCoroutine (){
+	private IEnumerator Wait (){
 		yield return new WaitForSeconds (0.1f);
 	}
 }

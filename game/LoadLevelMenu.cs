@@ -35,14 +35,14 @@ public class LoadLevelMenu : MonoBehaviour {
 		}
 		// The scene load is delayed 0.5 seconds after the tap so the click sound can play.
 		if (Enter0 && Time.time > time1 + deltaTime) {
-			StartCoroutine (TestCoroutine ());
+			StartCoroutine (Wait ());
 			PlayerPrefs.SetInt("Load",-2);
 			Application.LoadLevel("Lading");
 			Enter0=false;
 			PlayerPrefs.SetString("Menu","Season");
 		}
 		if (Enter2 && Time.time>time1+deltaTime) {
-			StartCoroutine (TestCoroutine ());
+			StartCoroutine (Wait ());
 			// Buttons 26 and above load through Lading2.
 			if(ind<26){
 				Application.LoadLevel ("Lading");
@@ -81,7 +81,7 @@ public class LoadLevelMenu : MonoBehaviour {
 				}
 		}
 	}
-	IEnumerator TestCoroutine (){
+	IEnumerator Wait (){
 		yield return new WaitForSeconds (0.1f);
 	}
 }

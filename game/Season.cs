@@ -101,7 +101,7 @@ public class Season : MonoBehaviour
         {
             // The coroutine only waits and does nothing afterwards, so it does not delay the scene
             // load below.
-            StartCoroutine(TestCoroutine());
+            StartCoroutine(Wait());
             // Load tells the loading scene which target to open; -1 is used for season one.
             PlayerPrefs.SetInt("Load", -1);
             Application.LoadLevel("Lading");
@@ -118,7 +118,7 @@ public class Season : MonoBehaviour
         // effect.
         if ((Time.time > time1 + deltaTime) && Season2Enter && PlayerPrefs.GetInt("Open2Season") == 1)
         {
-            StartCoroutine(TestCoroutine());
+            StartCoroutine(Wait());
             PlayerPrefs.SetInt("Load", -7);
             Application.LoadLevel("Lading2");
 
@@ -182,7 +182,7 @@ public class Season : MonoBehaviour
         }
     }
 
-    IEnumerator TestCoroutine()
+    IEnumerator Wait()
     {
         yield return new WaitForSeconds(0.1f);
     }

@@ -31,7 +31,7 @@ public class Titri : MonoBehaviour {
             // The prefs are written before the load starts so the loading scene can read them.
             PlayerPrefs.SetInt("TimeLoad", 1);
             PlayerPrefs.SetInt("Load", -2);
-            StartCoroutine(TestCoroutine());
+            StartCoroutine(LoadMenu());
             EscEnter = false;
         }
     }
@@ -63,7 +63,7 @@ public class Titri : MonoBehaviour {
         }
     }
 
-    IEnumerator TestCoroutine()
+    IEnumerator LoadMenu()
     {
         // LoadLevel is called before the yield, so the wait adds no delay.
         Application.LoadLevel("Lading");

@@ -23,7 +23,7 @@ public class Timer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Elapsed time minus "DeltaTimeGame", which is presumably time spent paused. This is
+        // Elapsed time minus "DeltaTimeGame", the time a revive took back to the checkpoint. This is
         // rewritten every frame, so the reset in Start only lasts one frame.
         PlayerPrefs.SetFloat("TimeGame", Time.timeSinceLevelLoad - PlayerPrefs.GetFloat("DeltaTimeGame"));
 

@@ -63,7 +63,7 @@ public class fail : MonoBehaviour
 			}
 		}
 		Vector3 goalPos = new Vector3(target.position.x, target.position.y + 5f, Z);
-		// El cambio: mueve nuestra posici蚝n suavemente hacia "goalPos"
+		// El cambio: mueve nuestra posición suavemente hacia "goalPos"
 		transform.position = Vector3.SmoothDamp( transform.position, goalPos, ref velocity, dampTime );
 
 	}
